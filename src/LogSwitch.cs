@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace LogSwitch;
 
-[BepInPlugin("evbenex.logSwitch", "Log Switch", "1.0.3")]
+[BepInPlugin(PLUGIN_GUID, PLUGIN_NAME, PLUGIN_VERSION)]
 public class LogSwitch : BaseUnityPlugin
 {
     public const string PLUGIN_GUID = "evbenex.logSwitch";
@@ -47,7 +47,7 @@ public class LogSwitch : BaseUnityPlugin
         }
         catch (System.Exception ex)
         {
-            Debug.Log($"evbenex.logSwitch: OnModsInit options failed init error {optionsMenuInstance}{ex}");
+            Debug.Log($"{PLUGIN_GUID}: OnModsInit options failed init error {optionsMenuInstance}{ex}");
             Logger.LogError(ex);
         }
 
@@ -83,8 +83,6 @@ public class LogSwitch : BaseUnityPlugin
 
     private bool isSwitchPressed()
     {
-        bool isPressed = false;
-
         // The counter counts frames the key is held, so 1 marks the first frame of a press and
         // holding the key toggles only once.
         if (Input.GetKey(OptionsMenu.logToggle.Value))
@@ -96,7 +94,7 @@ public class LogSwitch : BaseUnityPlugin
             logSwitchCounter = 0;
         }
         // Always returns false; callers read logSwitchCounter instead.
-        return isPressed;
+        return false;
     }
 
 
