@@ -26,7 +26,6 @@ public class OptionsMenu : OptionInterface
 
         float scaleX = 40f;
         float scaleY = 550f;
-        float scaleYbase = scaleY;
         float scaleRow = 200f;
         float scaleYoffset = -40f;
 
