@@ -30,11 +30,11 @@ public class OptionsMenu : OptionInterface
         float scaleYoffset = -40f;
 
         // ensuring the keybind menu is centered vertically
-        float keyBindYOffset = scaleYoffset * -1f - 20f;
-        float remoUWidth = scaleRow - 50f;
+        float keyBinderHeight = scaleYoffset * -1f - 20f;
+        float keyBinderWidth = scaleRow - 50f;
 
-        float labelPos = 60f;
-        float remoULabelYOffset = labelPos + 35f;
+        float checkBoxX = 60f;
+        float labelX = checkBoxX + 35f;
 
         float setCheckBoxYOffset = 70f;
 
@@ -52,15 +52,15 @@ public class OptionsMenu : OptionInterface
             new OpLabel(scaleX, scaleY, "Log Switch Keybind", true),
 
             new OpKeyBinder(logToggle, new Vector2(scaleX, scaleY += scaleYoffset), 
-            new Vector2(remoUWidth, keyBindYOffset), false),
+            new Vector2(keyBinderWidth, keyBinderHeight), false),
 
-            new OpCheckBox(forceOn, labelPos, scaleY -= setCheckBoxYOffset),
+            new OpCheckBox(forceOn, checkBoxX, scaleY -= setCheckBoxYOffset),
 
-            new OpLabel(remoULabelYOffset, scaleY, "Force logs to stay on", false),
+            new OpLabel(labelX, scaleY, "Force logs to stay on", false),
 
-            new OpCheckBox(unimportant, labelPos, scaleY -= setCheckBoxYOffset),
+            new OpCheckBox(unimportant, checkBoxX, scaleY -= setCheckBoxYOffset),
             
-            new OpLabel(remoULabelYOffset, scaleY, "Log Unimportant", false)
+            new OpLabel(labelX, scaleY, "Log Unimportant", false)
         };
 
         optab.AddItems(uIelements);
